@@ -1,0 +1,36 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class SetBoxCollider : MonoBehaviour
+{
+	public BoxCollider box;
+
+	public Vector3 size;
+
+	public bool ok;
+
+	public virtual void OnEnable()
+	{
+		StartCoroutine(Esperar());
+	}
+
+	/// <summary>
+	/// Copies only the depth (z) of size onto the collider, keeping its x and y, then switches off
+	/// until enabled again.
+	/// </summary>
+	public virtual IEnumerator Esperar()
+	{
+		yield return new WaitForSeconds(0f);
+		float profundidade = size.z;
+		Vector3 tamanho = box.size;
+		tamanho.z = profundidade;
+		box.size = tamanho;
+		enabled = false;
+	}
+
+	public virtual void Main()
+	{
+	}
+}
