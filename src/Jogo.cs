@@ -277,10 +277,9 @@ public class Jogo : MonoBehaviour
         cec+=seconds;
         else
         cec+="0"+seconds;
-        ss=milesimos.ToString();
+        ss=milesimos.ToString("00");
         // The last two digits of hundredths show the fraction of a second, for example 12.34 s
-        // gives 1234, shown as "34". This needs at least two digits, so it assumes the best time
-        // is 0.1 s or more.
+        // gives 1234, shown as "34", and 0.05 s gives "05".
         cec+=":"+ss[ss.Length-2]+ss[ss.Length-1];
         bestTime.text = cec;
         if(modo==0)

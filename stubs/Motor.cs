@@ -102,41 +102,27 @@ public static class Motor
 		return metodos[(tipo, nome, args)] = m;
 	}
 
-	internal static void Despertar(MonoBehaviour m)
-	{
-		if (!m.despertou) { m.despertou = true; m.Enviar("Awake"); }
-		if (m.enabled && m && m.gameObject.activeInHierarchy) m.Enviar("OnEnable");
-	}
-
-	/// <summary>Applies a change of active flags under g, then sends Awake/OnEnable or OnDisable where it changed.</summary>
+	/// <summary>Applies a change of active flags under g, then tells each script there what changed.</summary>
 	internal static void MudarAtivo(GameObject g, Action mudar)
 	{
-		var antes = g.Arvore().ToDictionary(x => x, x => x.activeInHierarchy);
+		var arvore = g.Arvore().ToList();
 		mudar();
-		foreach (var (x, estava) in antes)
-		{
-			if (!x || x.activeInHierarchy == estava) continue;
+		foreach (var x in arvore)
 			foreach (var m in x.componentes.OfType<MonoBehaviour>().ToArray())
 			{
-				if (!m || x.activeInHierarchy == estava) continue;
-				if (estava)
-				{
-					if (m.enabled && m.despertou) m.Enviar("OnDisable");
-					m.StopAllCoroutines();
-				}
-				else Despertar(m);
+				if (!x.activeInHierarchy) m.StopAllCoroutines();
+				m.Sincronizar();
 			}
-		}
 	}
 
 	internal static void Remover(Component c)
 	{
+		c.destruido = true;
 		if (c is MonoBehaviour m)
 		{
-			if (m.enabled && m.despertou && m.gameObject.activeInHierarchy) m.Enviar("OnDisable");
+			m.Sincronizar();
 			m.StopAllCoroutines();
 		}
-		c.destruido = true;
 		c.gameObject.componentes.Remove(c);
 	}
 

@@ -82,7 +82,7 @@ public sealed class GameObject : Object
 		c.go = this;
 		Motor.Padroes(c, 0);
 		componentes.Add(c);
-		if (c is MonoBehaviour m && activeInHierarchy) Motor.Despertar(m);
+		(c as MonoBehaviour)?.Sincronizar();
 		return c;
 	}
 
@@ -128,17 +128,28 @@ public class Behaviour : Component
 		get => ligado;
 		set
 		{
-			if (ligado == value) return;
 			ligado = value;
-			var m = this as MonoBehaviour;
-			if (m != null && m.despertou && !destruido && go.activeInHierarchy) m.Enviar(value ? "OnEnable" : "OnDisable");
+			(this as MonoBehaviour)?.Sincronizar();
 		}
 	}
 }
 
 public class MonoBehaviour : Behaviour
 {
-	internal bool despertou, iniciou;
+	internal bool despertou, iniciou, ligou;
+
+	/// <summary>Sends Awake once the object is active, then OnEnable or OnDisable when the script's
+	/// state (enabled on an active object) differs from the last one it was told.</summary>
+	internal void Sincronizar()
+	{
+		if (destruido || !go.activeInHierarchy)
+		{
+			if (ligou) { ligou = false; Enviar("OnDisable"); }
+			return;
+		}
+		if (!despertou) { despertou = true; Enviar("Awake"); }
+		if (ligado != ligou && !destruido && go.activeInHierarchy) { ligou = ligado; Enviar(ligado ? "OnEnable" : "OnDisable"); }
+	}
 
 	public Coroutine StartCoroutine(IEnumerator rotina) => Motor.Iniciar(this, rotina);
 	public void StopAllCoroutines() { foreach (var c in Motor.rotinas) if (c.dono == this) c.parada = true; }
