@@ -66,7 +66,7 @@ public void OnGUI () {
  
 public IEnumerator Fazer () {
  if(durar != 0) {
-  // crono is reset to 0 in OnEnable, so with durar set this loop body is skipped.
+  crono = durar;
   while(crono > 0) {
    crono -= Time.deltaTime;
  StartCoroutine(DesativarComponentes ());

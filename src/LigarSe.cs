@@ -62,8 +62,8 @@ public class LigarSe :MonoBehaviour
 }
  
 public IEnumerator Fazer () {
- // crono is set to 0 right here, so the durar loop below never runs.
- crono = 0;
+ // With durar set, the components are switched each frame for durar seconds.
+ crono = durar;
  ok = false;
  if(durar != 0) {
   while(crono > 0) {

@@ -28,6 +28,14 @@ public abstract class Cena
 		return c;
 	}
 
+	/// <summary>A main camera at z -10 looking along +z: it sees |x| up to 6.7 and |y| up to 5.</summary>
+	protected static Camera Camera()
+	{
+		var g = new GameObject("Main Camera") { tag = "MainCamera" };
+		g.transform.position = new Vector3(0, 0, -10);
+		return g.AddComponent<Camera>();
+	}
+
 	protected static void Passos(int quantos, float dt = 0.1f)
 	{
 		for (int i = 0; i < quantos; i++) Motor.Passo(dt);
