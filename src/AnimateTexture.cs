@@ -28,7 +28,6 @@ Tocar ();
 public virtual void Tocar ()
 {
 	crono +=	Time.deltaTime;
-	// crono only resets when the index advances, so on the last frame it keeps growing.
 	if(crono > rel)
 	{
 		if((indice +1) < clipe.Length)
@@ -41,6 +40,7 @@ public virtual void Tocar ()
 			if(loop)
 			{
 				indice = 0;
+				crono = 0;
 			}
 			else
 			{

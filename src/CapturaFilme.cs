@@ -15,12 +15,6 @@ public float fps;
 public bool captura;
 public float crono;
 
-public virtual void OnEnable ()
-{
-// Turns the rate into a period in place, so each enable inverts it again: 2 becomes 0.5, then 2.
-fps = 1 / fps;
-}
-
 public virtual void Update ()
 {
 if(Input.GetKeyDown(KeyCode.A))
@@ -28,7 +22,7 @@ captura = !captura;
 if(captura)
 {
 	crono +=	Time.deltaTime;
-	if(crono >= fps)
+	if(crono >= 1 / fps)
 	{
 		// tamanho multiplies the capture resolution.
 		Application.CaptureScreenshot(nome + "" + conta + ".png" , tamanho);
