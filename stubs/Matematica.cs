@@ -91,8 +91,6 @@ public struct Quaternion
 		return Eixo(e.y, 0, 1, 0) * Eixo(e.x, 1, 0, 0) * Eixo(e.z, 0, 0, 1);
 	}
 
-	public static Quaternion Euler(float x, float y, float z) => Euler(new Vector3(x, y, z));
-
 	public Vector3 eulerAngles
 	{
 		get

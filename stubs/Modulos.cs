@@ -15,7 +15,6 @@ public static class Time
 	internal static double tempo;
 	public static float deltaTime;
 	public static int frameCount;
-	public static float time => (float)tempo;
 }
 
 public static class Debug

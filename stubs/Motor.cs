@@ -129,9 +129,9 @@ public static class Motor
 	/// <summary>Unity's defaults for serialized fields still null: "" for strings, empty arrays, new [Serializable] objects.</summary>
 	internal static void Padroes(object o, int nivel)
 	{
-		foreach (var f in o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+		foreach (var f in o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 		{
-			if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsNotSerialized || f.IsInitOnly || f.GetValue(o) != null) continue;
+			if (f.IsNotSerialized || f.IsInitOnly || f.GetValue(o) != null) continue;
 			var t = f.FieldType;
 			if (t == typeof(string)) f.SetValue(o, "");
 			else if (t.IsArray) f.SetValue(o, Array.CreateInstance(t.GetElementType(), 0));

@@ -232,17 +232,14 @@ public sealed class Coroutine
 	internal double acordar;
 }
 
-public class YieldInstruction { }
-
-public sealed class WaitForSeconds : YieldInstruction
+public sealed class WaitForSeconds
 {
 	internal readonly float segundos;
 	public WaitForSeconds(float segundos) { this.segundos = segundos; }
 }
 
-public sealed class WaitForEndOfFrame : YieldInstruction { }
+public sealed class WaitForEndOfFrame { }
 
 [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
 [AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
-[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 }
