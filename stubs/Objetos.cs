@@ -115,7 +115,6 @@ public class Component : Object
 	public Rigidbody rigidbody => go.GetComponent<Rigidbody>();
 	public AudioSource audio => go.GetComponent<AudioSource>();
 	public Animation animation => go.GetComponent<Animation>();
-	public Component GetComponent(Type tipo) => go.GetComponent(tipo);
 	public T GetComponent<T>() where T : Component => go.GetComponent<T>();
 }
 

@@ -41,3 +41,17 @@ public abstract class Cena
 		for (int i = 0; i < quantos; i++) Motor.Passo(dt);
 	}
 }
+
+/// <summary>A scene with one inactive object and two switched-off probes on it for triggers to switch.</summary>
+public abstract class CenaComSondas : Cena
+{
+	protected readonly GameObject g;
+	protected readonly Chave a, b;
+
+	protected CenaComSondas()
+	{
+		g = Objeto();
+		a = Desligado<Chave>(g);
+		b = Desligado<Chave>(g);
+	}
+}

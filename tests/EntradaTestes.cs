@@ -1,18 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-public class EntradaTestes : Cena
+public class EntradaTestes : CenaComSondas
 {
-	readonly GameObject g;
-	readonly Chave a, b;
-
-	public EntradaTestes()
-	{
-		g = Objeto();
-		a = Desligado<Chave>(g);
-		b = Desligado<Chave>(g);
-	}
-
 	T Gatilho<T>(params Component[] componentes) where T : MonoBehaviour
 	{
 		var t = g.AddComponent<T>();

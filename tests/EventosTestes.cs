@@ -2,18 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class EventosTestes : Cena
+public class EventosTestes : CenaComSondas
 {
-	readonly GameObject g;
-	readonly Chave a, b;
-
-	public EventosTestes()
-	{
-		g = Objeto();
-		a = Desligado<Chave>(g);
-		b = Desligado<Chave>(g);
-	}
-
 	static BoxCollider Caixa(GameObject o, float x, bool gatilho = false)
 	{
 		o.transform.position = new Vector3(x, 0, 0);
