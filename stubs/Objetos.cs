@@ -30,6 +30,9 @@ public class Object
 		if (o is GameObject g)
 		{
 			var arvore = g.Arvore().ToList();
+			// Unity first sends OnDisable to every enabled script below, while all components are still attached.
+			foreach (var x in arvore) foreach (var m in x.componentes.OfType<MonoBehaviour>().ToArray())
+				if (m.ligou) { m.ligou = false; m.Enviar("OnDisable"); }
 			foreach (var x in arvore) foreach (var c in x.componentes.ToArray()) Motor.Remover(c);
 			foreach (var x in arvore) { x.destruido = true; Motor.objetos.Remove(x); }
 			g.transform.Desligar();

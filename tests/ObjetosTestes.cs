@@ -152,6 +152,21 @@ public class ObjetosTestes : Cena
 	}
 
 	[Fact]
+	public void DestruirEnviaOnDisableAntesDeTirarOsComponentes()
+	{
+		var g = Objeto();
+		var r = g.AddComponent<MeshRenderer>();
+		g.AddComponent<DesativaRender>();
+		g.AddComponent<DestruirAposTempo>().tempo = 0.5f;
+		g.SetActive(true);
+		Assert.False(r.enabled);
+
+		Passos(8);
+		Assert.False(g);
+		Assert.True(r.enabled);
+	}
+
+	[Fact]
 	public void InstanciarUmaVezNoFollowComoFilhoOuNoLugar()
 	{
 		var modelo = new GameObject("modelo") { tag = "Modelo" };
