@@ -31,8 +31,7 @@ public class Object
 		{
 			var arvore = g.Arvore().ToList();
 			// Unity first sends OnDisable to every enabled script below, while all components are still attached.
-			foreach (var x in arvore) foreach (var m in x.componentes.OfType<MonoBehaviour>().ToArray())
-				if (m.ligou) { m.ligou = false; m.Enviar("OnDisable"); }
+			foreach (var x in arvore) foreach (var m in x.componentes.OfType<MonoBehaviour>().ToArray()) m.AvisarDesligado();
 			foreach (var x in arvore) foreach (var c in x.componentes.ToArray()) Motor.Remover(c);
 			foreach (var x in arvore) { x.destruido = true; Motor.objetos.Remove(x); }
 			g.transform.Desligar();
@@ -146,11 +145,17 @@ public class MonoBehaviour : Behaviour
 	{
 		if (destruido || !go.activeInHierarchy)
 		{
-			if (ligou) { ligou = false; Enviar("OnDisable"); }
+			AvisarDesligado();
 			return;
 		}
 		if (!despertou) { despertou = true; Enviar("Awake"); }
 		if (ligado != ligou && !destruido && go.activeInHierarchy) { ligou = ligado; Enviar(ligado ? "OnEnable" : "OnDisable"); }
+	}
+
+	/// <summary>Sends OnDisable if the script was last told it is on.</summary>
+	internal void AvisarDesligado()
+	{
+		if (ligou) { ligou = false; Enviar("OnDisable"); }
 	}
 
 	public Coroutine StartCoroutine(IEnumerator rotina) => Motor.Iniciar(this, rotina);
