@@ -40,6 +40,7 @@ enabled = false;
 
 public virtual IEnumerator Set (bool tague )
 {
+	run = 1;
 	// Retries every frame until the object, and any named component, is found.
 	while(run != -1)
 	{
@@ -84,6 +85,9 @@ public virtual IEnumerator Set (bool tague )
 		}
 		yield return null;
 	}
+	// An enable that came while the search ran acts now.
+	if(enabled)
+		OnEnable();
 }
 
 /// <summary>
@@ -91,6 +95,9 @@ public virtual IEnumerator Set (bool tague )
 /// </summary>
 public virtual void OnEnable()
 {
+	// While the search runs, the action waits for Set to find everything.
+	if(run == 1)
+		return;
 	if(onOff == 1)
 	{
 		// onOff 1 and 2 act on the direct children, not on the object itself.

@@ -16,9 +16,8 @@ public virtual void OnDisable ()
 		Behaviour aux = (Behaviour)componentes[i];
 		aux.enabled = ativar;
 	}
-	if(encontrar)
+	if(encontrar && encontrar.componente)
 	{
-		// encontrar.componente can still be empty if its search has not finished.
 		Behaviour e = encontrar.componente;
 		e.enabled = ativar;
 	}

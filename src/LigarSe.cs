@@ -36,8 +36,8 @@ public class LigarSe :MonoBehaviour
        ch.nome = "USANDO REVELA";
        Component[] tl = transform.parent.parent.gameObject.GetComponents(typeof(LigarAoManterPressionado));
        foreach(Component ua in tl) {
-        // Only the first component of each existing list is kept; any others are dropped.
-        var d = new Component[] { (ua as LigarAoManterPressionado).componentes[0], ch };
+        // ch is appended to each existing list.
+        var d = new List<Component>((ua as LigarAoManterPressionado).componentes) { ch }.ToArray();
         (ua as LigarAoManterPressionado).componentes = d;
        }
    execute = false;
@@ -46,14 +46,16 @@ public class LigarSe :MonoBehaviour
    var a = new GameObject[] { encontrarChave.objeto };
    chaves = a;
   }
-  // Found components are appended on each enable, so repeated enables can add duplicates.
+  // Found components are appended on enable, once.
   if(encontrarComponenteON) {
    var b = new List<Component>(componentesON);
+   if(!b.Contains(encontrarComponenteON.componente))
    b.Add(encontrarComponenteON.componente);
    componentesON = b.ToArray();
   }
   if(encontrarComponenteOFF) {
    var c = new List<Component>(componentesOFF);
+   if(!c.Contains(encontrarComponenteOFF.componente))
    c.Add(encontrarComponenteOFF.componente);
    componentesOFF = c.ToArray();
   }

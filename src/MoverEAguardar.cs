@@ -36,7 +36,8 @@ public void VerAlvo () {
   indice ++;
  }
  else
-  VerOutro();
+  // Tries again next frame, until outro has found its object.
+  Invoke("VerOutro", 0);
 }
  
 public void Update () {
@@ -46,9 +47,10 @@ public void Update () {
 public void Executar () {
  if(!alvo)
   return;
- // The loop flag does not restart the route; with loop set it just stays enabled and idle.
+ // At the end it stops, or heads back to the first point when loop is set.
  if(indice >= pos.Length) {
   if(!loop)enabled = false;
+  else indice = 0;
  }
  else
    if(Vector3.Distance(alvo.transform.position, pos[indice].pos.position) > 0.001f) {

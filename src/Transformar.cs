@@ -99,8 +99,14 @@ public class Transformar : MonoBehaviour
 		{
 			alvo = gameObject;
 		}
+		// With outro still searching there is no alvo yet, and Executar switches this off.
+		if (!alvo)
+		{
+			return;
+		}
 		// Every enable restarts from the first waypoint, so destino needs at least one entry.
 		indice = 0;
+		moveu = rodou = escalou = false;
 		Velocidades();
 		// Channels that are turned off count as already finished, so the waypoint-done check
 		// ignores them.
@@ -145,7 +151,7 @@ public class Transformar : MonoBehaviour
 			{
 				if (!((double)destino[indice].duracao <= 0.0))
 				{
-					num = Vector3.Angle(alvo.transform.eulerAngles, destino[indice].destino.eulerAngles);
+					num = Quaternion.Angle(alvo.transform.rotation, destino[indice].destino.rotation);
 					// For example, an angle of 30 with duracao 2 gives 37.5 degrees per second
 					// before rotaModifica is applied.
 					velR = num * 2.5f / destino[indice].duracao;
@@ -189,6 +195,7 @@ public class Transformar : MonoBehaviour
 		if (!alvo)
 		{
 			enabled = false;
+			return;
 		}
 		if (mover && !moveu)
 		{

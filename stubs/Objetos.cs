@@ -159,6 +159,8 @@ public class MonoBehaviour : Behaviour
 	}
 
 	public Coroutine StartCoroutine(IEnumerator rotina) => Motor.Iniciar(this, rotina);
+	public void Invoke(string metodo, float tempo) => StartCoroutine(Chamar(metodo, tempo));
+	IEnumerator Chamar(string metodo, float tempo) { yield return new WaitForSeconds(tempo); Enviar(metodo); }
 	public void StopAllCoroutines() { foreach (var c in Motor.rotinas) if (c.dono == this) c.parada = true; }
 
 	/// <summary>Calls the message method of this script if it has one; an IEnumerator it returns runs as a coroutine.</summary>

@@ -87,6 +87,8 @@ public class EventosTestes : CenaComSondas
 	{
 		var desativar = g.AddComponent<LigarAoDesativar>();
 		desativar.componentes = new Component[] { a };
+		desativar.encontrar = g.AddComponent<EncontrarObjeto>();
+		desativar.encontrar.nome = "nenhum";
 		g.SetActive(true);
 		Passos(2);
 		Assert.False(a.enabled);
@@ -198,8 +200,8 @@ public class EventosTestes : CenaComSondas
 		avo.SetActive(true);
 		g.SetActive(true);
 
-		var apos = (LigarComponenteAposTempo)manter.componentes[1];
-		Assert.Equal(new Component[] { a, apos }, manter.componentes);
+		var apos = (LigarComponenteAposTempo)manter.componentes[2];
+		Assert.Equal(new Component[] { a, b, apos }, manter.componentes);
 		Assert.Equal(new Component[] { b }, apos.componentes);
 		Assert.False(apos.enabled);
 		Assert.False(se.execute);

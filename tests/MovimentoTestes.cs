@@ -40,7 +40,6 @@ public class MovimentoTestes : Cena
 	public void TransformarGiraLoopEOutroAgenteMoveOutroObjeto()
 	{
 		var g = Objeto("nave");
-		g.transform.eulerAngles = new Vector3(10, 0, 0);
 		var t1 = g.AddComponent<Transformar>();
 		t1.escala = false;
 		t1.loop = true;
@@ -54,7 +53,7 @@ public class MovimentoTestes : Cena
 		t2.destino = new[] { Para(new Vector3(0, 3, 0), 1, 0, 0) };
 		g.SetActive(true);
 
-		Passos(12);
+		Passos(4);
 		Assert.Equal(90, g.transform.eulerAngles.y, 1);
 		Passos(20);
 		Assert.True(t1.enabled);
@@ -63,6 +62,10 @@ public class MovimentoTestes : Cena
 		t2.enabled = true;
 		Assert.False(t1.enabled);
 		Assert.Equal(new Vector3(0, 3, 0), carga.transform.position);
+		g.transform.rotation = Quaternion.identity;
+		t1.enabled = true;
+		Passos(5);
+		Assert.Equal(90, g.transform.eulerAngles.y, 1);
 	}
 
 	[Fact]
@@ -93,6 +96,26 @@ public class MovimentoTestes : Cena
 		Passos(4);
 		Assert.Equal(10, g.transform.position.x, 2);
 		Assert.False(mover.enabled);
+	}
+
+	[Fact]
+	public void MoverEAguardarEsperaOOutroAcharOAlvoETransformarDesliga()
+	{
+		var g = Objeto();
+		var outro = g.AddComponent<EncontrarObjeto>();
+		outro.nome = "carga";
+		var t = g.AddComponent<Transformar>();
+		t.outro = outro;
+		t.destino = new[] { Para(Vector3.one, 1, 1, 0) };
+		var mover = g.AddComponent<MoverEAguardar>();
+		mover.outro = outro;
+		mover.pos = new[] { new PosicaoAlvo { pos = Para(Vector3.one, 1, 0, 0).destino } };
+		g.SetActive(true);
+		Motor.Passo(0.1f);
+		var carga = new GameObject("carga");
+		Passos(3);
+		Assert.Equal(Vector3.one, carga.transform.position);
+		Assert.False(t.enabled);
 	}
 
 	[Fact]

@@ -35,6 +35,7 @@ public class ObjetosTestes : Cena
 		var porNome = g.AddComponent<EncontrarObjeto>();
 		porNome.nome = "alvo";
 		porNome.comp = "Chave";
+		porNome.ligar = 1;
 		var porTag = g.AddComponent<EncontrarObjeto>();
 		porTag.tagui = "Alvo";
 		g.SetActive(true);
@@ -50,6 +51,7 @@ public class ObjetosTestes : Cena
 		Passos(2);
 		Assert.Same(alvo, porNome.objeto);
 		Assert.Same(chave, porNome.componente);
+		Assert.True(chave.enabled);
 		Assert.Same(alvo, porTag.objeto);
 
 		porNome.onOff = 2;
