@@ -32,7 +32,6 @@ public struct Vector3
 	public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
 
 	public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-	public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 	public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 	public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 	public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
@@ -42,12 +41,6 @@ public struct Vector3
 		Vector3 falta = alvo - atual;
 		float d = falta.magnitude;
 		return d <= passo || d == 0 ? alvo : atual + falta / d * passo;
-	}
-
-	public static float Angle(Vector3 a, Vector3 b)
-	{
-		float m = a.magnitude * b.magnitude;
-		return m < 1e-10f ? 0 : (float)(Math.Acos(Mathf.Clamp(Dot(a, b) / m, -1, 1)) * Mathf.Rad2Deg);
 	}
 }
 
