@@ -46,13 +46,13 @@ public virtual IEnumerator Set (bool tague )
 	{
 		if(!tague)
 		{
-			objeto= (GameObject)GameObject.Find(String.Empty + nome);
+			objeto= GameObject.Find(nome);
 			if(objeto)
 			{
 				// "0" means no component is wanted.
 				if(comp != "0")
 				{
-				componente = (Behaviour)objeto.GetComponent(String.Empty + comp);
+				componente = (Behaviour)objeto.GetComponent(comp);
 				if(componente)
 				{
 				run = -1;
@@ -66,12 +66,12 @@ public virtual IEnumerator Set (bool tague )
 		}
 		else
 		{
-			objeto = (GameObject)GameObject.FindWithTag(String.Empty + tagui);
+			objeto = GameObject.FindWithTag(tagui);
 			if(objeto)
 			{
 				if(comp != "0")
 				{
-				componente = (Behaviour)objeto.GetComponent(String.Empty + comp);
+				componente = (Behaviour)objeto.GetComponent(comp);
 				if(componente)
 				{
 				run = -1;

@@ -46,25 +46,25 @@ public class SeguirMouse : MonoBehaviour
 				Vector3 posicao = exibir.gameObject.transform.position;
 				posicao.y = exibir.gameObject.transform.position.y + 0.5f;
 				exibir.gameObject.transform.position = posicao;
-				if (!(exibir.gameObject.transform.position.x >= -2.5f))
+				if (exibir.gameObject.transform.position.x < -2.5f)
 				{
 					posicao = exibir.gameObject.transform.position;
 					posicao.x = -2.5f;
 					exibir.gameObject.transform.position = posicao;
 				}
-				else if (!(exibir.gameObject.transform.position.x <= 2.5f))
+				else if (exibir.gameObject.transform.position.x > 2.5f)
 				{
 					posicao = exibir.gameObject.transform.position;
 					posicao.x = 2.5f;
 					exibir.gameObject.transform.position = posicao;
 				}
-				if (!(exibir.gameObject.transform.position.z >= -1.5f))
+				if (exibir.gameObject.transform.position.z < -1.5f)
 				{
 					posicao = exibir.gameObject.transform.position;
 					posicao.z = -1.5f;
 					exibir.gameObject.transform.position = posicao;
 				}
-				else if (!(exibir.gameObject.transform.position.z <= 1.5f))
+				else if (exibir.gameObject.transform.position.z > 1.5f)
 				{
 					posicao = exibir.gameObject.transform.position;
 					posicao.z = 1.5f;

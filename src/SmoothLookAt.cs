@@ -19,7 +19,7 @@ public class SmoothLookAt : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		if ((bool)target)
+		if (target)
 		{
 			if (smooth)
 			{
@@ -37,7 +37,7 @@ public class SmoothLookAt : MonoBehaviour
 
 	public virtual void Start()
 	{
-		if ((bool)rigidbody)
+		if (rigidbody)
 		{
 			// Stops physics from rotating the body so it does not fight the look-at turning.
 			rigidbody.freezeRotation = true;

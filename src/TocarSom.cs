@@ -33,7 +33,7 @@ public class TocarSom : MonoBehaviour
 
 	public virtual IEnumerator Tocar()
 	{
-		if ((bool)clipe)
+		if (clipe)
 		{
 			audio.clip = clipe;
 		}
@@ -42,7 +42,7 @@ public class TocarSom : MonoBehaviour
 		{
 			tipo = 0;
 		}
-		if ((bool)AudioCtrl.ctrl)
+		if (AudioCtrl.ctrl)
 		{
 			// The clip volume is scaled by the global level for its type. For example, 0.5 × 0.8
 			// gives 0.4.

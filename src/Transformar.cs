@@ -79,7 +79,7 @@ public class Transformar : MonoBehaviour
 	public virtual void OnEnable()
 	{
 		config = (ConfigTrans)gameObject.GetComponent(typeof(ConfigTrans));
-		if (!(bool)config)
+		if (!config)
 		{
 			config = (ConfigTrans)gameObject.AddComponent(typeof(ConfigTrans));
 			config.agente = this;
@@ -91,7 +91,7 @@ public class Transformar : MonoBehaviour
 			config.agente.enabled = false;
 			config.agente = this;
 		}
-		if ((bool)outro)
+		if (outro)
 		{
 			alvo = outro.objeto;
 		}
@@ -134,7 +134,7 @@ public class Transformar : MonoBehaviour
 			float num = default(float);
 			if (mover)
 			{
-				if (!((double)destino[indice].duracao <= 0.0))
+				if (destino[indice].duracao > 0f)
 				{
 					num = Vector3.Distance(alvo.transform.position, destino[indice].destino.position);
 					// For example, 4 units over duracao 2 gives 2 units per second.
@@ -149,7 +149,7 @@ public class Transformar : MonoBehaviour
 			}
 			if (rodar)
 			{
-				if (!((double)destino[indice].duracao <= 0.0))
+				if (destino[indice].duracao > 0f)
 				{
 					num = Quaternion.Angle(alvo.transform.rotation, destino[indice].destino.rotation);
 					// For example, an angle of 30 with duracao 2 gives 37.5 degrees per second
@@ -165,7 +165,7 @@ public class Transformar : MonoBehaviour
 			}
 			if (escala)
 			{
-				if (!((double)destino[indice].duracao <= 0.0))
+				if (destino[indice].duracao > 0f)
 				{
 					num = Vector3.Distance(alvo.transform.localScale, destino[indice].destino.localScale);
 					velS = num / destino[indice].duracao;
@@ -200,7 +200,7 @@ public class Transformar : MonoBehaviour
 		if (mover && !moveu)
 		{
 			// distance.x, .y and .z are the snap tolerances for position, rotation and scale.
-			if (!((double)Vector3.Distance(alvo.transform.position, destino[indice].destino.position) <= (double)distance.x))
+			if (Vector3.Distance(alvo.transform.position, destino[indice].destino.position) > distance.x)
 			{
 				alvo.transform.position = Vector3.MoveTowards(alvo.transform.position, destino[indice].destino.position, vel * Time.deltaTime);
 			}
@@ -214,7 +214,7 @@ public class Transformar : MonoBehaviour
 		{
 			// Rotation closeness is measured on the quaternion x, y, z components, not in degrees.
 			float num = Vector3.Distance(new Vector3(alvo.transform.rotation.x, alvo.transform.rotation.y, alvo.transform.rotation.z), new Vector3(destino[indice].destino.rotation.x, destino[indice].destino.rotation.y, destino[indice].destino.rotation.z));
-			if (!((double)num <= (double)distance.y))
+			if (num > distance.y)
 			{
 				alvo.transform.rotation = Quaternion.RotateTowards(alvo.transform.rotation, destino[indice].destino.rotation, velR * Time.deltaTime);
 			}
@@ -226,7 +226,7 @@ public class Transformar : MonoBehaviour
 		}
 		if (escala && !escalou)
 		{
-			if (!((double)Vector3.Distance(alvo.transform.localScale, destino[indice].destino.localScale) <= (double)distance.z))
+			if (Vector3.Distance(alvo.transform.localScale, destino[indice].destino.localScale) > distance.z)
 			{
 				alvo.transform.localScale = Vector3.MoveTowards(alvo.transform.localScale, destino[indice].destino.localScale, velS * Time.deltaTime);
 			}
@@ -242,10 +242,10 @@ public class Transformar : MonoBehaviour
 			return;
 		}
 		crono += Time.deltaTime;
-		if (!((double)crono < (double)destino[indice].espera))
+		if (crono >= destino[indice].espera)
 		{
 			crono = 0f;
-			if ((bool)destino[indice].ligar)
+			if (destino[indice].ligar)
 			{
 				// ligar is set to ativar once per waypoint, after the wait.
 				destino[indice].ligar.enabled = destino[indice].ativar;
