@@ -17,8 +17,7 @@ public virtual void OnEnable ()
 /// </summary>
 public virtual IEnumerator Fazer ()
 {
-var arr = new List<Transformar>();
-arr = new List<Transformar>(gameObject.GetComponentsInChildren<Transformar>());
+var arr = new List<Transformar>(gameObject.GetComponentsInChildren<Transformar>());
 trans = arr.ToArray();
 arr = new List<Transformar>();
 foreach(Transformar t in trans)

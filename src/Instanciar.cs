@@ -49,15 +49,14 @@ else if (cronometro < intervalo)
 }
 else if (cronometro >= intervalo)
 {
-	GameObject go2;
 	if (follow)
 	{
 		// In timed mode follow only sets position and rotation; no parent is set.
-		go2 = (GameObject)Instantiate(objeto, follow.transform.position ,follow.transform.rotation);
+		Instantiate(objeto, follow.transform.position ,follow.transform.rotation);
 	}
 	else
 	{
-		go2 = go = (GameObject)Instantiate(objeto,transform.position ,transform.rotation);
+		Instantiate(objeto,transform.position ,transform.rotation);
 	}
 	cronometro = 0; // zera o cronometro
 	if(!loop)

@@ -147,8 +147,7 @@ public class Jogo : MonoBehaviour
     /// </summary>
     public virtual void OnEnable () 
     {
-        int i;
-        i=0;
+        int i=0;
         foreach(Estado estado in estados)
         {
             estado.id=i;
@@ -286,9 +285,8 @@ public class Jogo : MonoBehaviour
         best.text = estados[melhor.id].nome;
         else
         best.text = estados[melhor.id].capital;
-        float posis = 40;
         Vector3 posicao = best.gameObject.transform.position;
-        posicao.x=posis;
+        posicao.x=40;
         best.gameObject.transform.position = posicao;
         tocaFim.enabled = true;
         jogo.SetActive(false);
@@ -325,15 +323,12 @@ public class Jogo : MonoBehaviour
             botaoFinal.modo = 0;
         }
         finalmente.SetActive(true);
-        float equiis;
         // Moves the highlight onto the fastest region, keeping its own z.
-        equiis = estados[melhor.id].gameObject.transform.position.x;
         Vector3 posicaoEspecial = especial.transform.position;
-        posicaoEspecial.x=equiis;
+        posicaoEspecial.x=estados[melhor.id].gameObject.transform.position.x;
         especial.transform.position = posicaoEspecial;
-        equiis = estados[melhor.id].gameObject.transform.position.y;
         posicaoEspecial = especial.transform.position;
-        posicaoEspecial.y=equiis;
+        posicaoEspecial.y=estados[melhor.id].gameObject.transform.position.y;
         especial.transform.position = posicaoEspecial;
         especial.SetActive(true);
     }

@@ -17,9 +17,8 @@ public virtual void Awake()
 {
 if(componentes.Length > 0)
 {
-	var comp = new List<Behaviour>();
 	// Copied, so removing entries from atual leaves componentes untouched.
-	comp = new List<Behaviour>(componentes);	// atribuição corrente das lista de componentes
+	var comp = new List<Behaviour>(componentes);	// atribuição corrente das lista de componentes
 	atual = comp.ToArray(); // transformando para "array"
 }
 else

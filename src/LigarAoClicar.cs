@@ -18,8 +18,7 @@ public virtual void OnEnable ()
 if ( temp == 1)
 {
 var c = new List<Component>();
-Estado ee = (Estado)gameObject.GetComponent("Estado");
-c.Add(ee);
+c.Add(gameObject.GetComponent("Estado"));
 componentes = c.ToArray();
 temp = 0;
 enabled = false;

@@ -18,8 +18,7 @@ public virtual void OnDisable ()
 	}
 	if(encontrar && encontrar.componente)
 	{
-		Behaviour e = encontrar.componente;
-		e.enabled = ativar;
+		encontrar.componente.enabled = ativar;
 	}
 }
 }

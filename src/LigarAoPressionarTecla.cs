@@ -25,8 +25,7 @@ public Chave chave;
 public void Start () {
  // A found component replaces the whole inspector list rather than being added to it.
  if(encontrar) {
- var a = new Component[] { encontrar.componente };
- componentes = a; 
+ componentes = new Component[] { encontrar.componente };
 }
 }
 public void OnEnable() {

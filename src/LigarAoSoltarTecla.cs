@@ -25,8 +25,7 @@ public bool ready = true;
 
 public void Start () {
  if(encontrar) {
- var a = new Component[] { encontrar.componente };
- componentes = a; 
+ componentes = new Component[] { encontrar.componente };
 }
 }
 public void OnEnable() {

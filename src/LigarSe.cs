@@ -37,14 +37,12 @@ public class LigarSe :MonoBehaviour
        Component[] tl = transform.parent.parent.gameObject.GetComponents(typeof(LigarAoManterPressionado));
        foreach(Component ua in tl) {
         // ch is appended to each existing list.
-        var d = new List<Component>((ua as LigarAoManterPressionado).componentes) { ch }.ToArray();
-        (ua as LigarAoManterPressionado).componentes = d;
+        (ua as LigarAoManterPressionado).componentes = new List<Component>((ua as LigarAoManterPressionado).componentes) { ch }.ToArray();
        }
    execute = false;
   }
   if(encontrarChave && encontrarChave.objeto) {
-   var a = new GameObject[] { encontrarChave.objeto };
-   chaves = a;
+   chaves = new GameObject[] { encontrarChave.objeto };
   }
   // Found components are appended on enable, once.
   if(encontrarComponenteON) {
@@ -88,8 +86,7 @@ public IEnumerator DesativarComponentes () {
     // OR.
     if(eventos.Length > 0) {
      for(var i= 0; i < eventos.Length; i++) {
-      Behaviour ev = null;
-      ev = eventos[i];
+      Behaviour ev = eventos[i];
       if(ev.enabled) 
        ok = true;
       if(i == eventos.Length -1) 
@@ -104,8 +101,7 @@ public IEnumerator DesativarComponentes () {
    if(pronto == 1)
     if(chaves.Length > 0) {
      for(var i= 0; i < chaves.Length; i++) {
-      GameObject go = null;
-      go = chaves[i];
+      GameObject go = chaves[i];
       if(go.active)
        ok = true;
       if(i == chaves.Length -1)
@@ -143,8 +139,7 @@ public IEnumerator DesativarComponentes () {
  
 public void Update () {
   if(encontrarChave && encontrarChave.objeto) {
-   var a = new GameObject[] { encontrarChave.objeto };
-   chaves = a;
+   chaves = new GameObject[] { encontrarChave.objeto };
   }
  // Starts a new coroutine every frame, so many can be pending at once when esperar is long.
  StartCoroutine(Fazer ());

@@ -23,9 +23,8 @@ public class SetBoxCollider : MonoBehaviour
 	public virtual IEnumerator Esperar()
 	{
 		yield return new WaitForSeconds(0f);
-		float profundidade = size.z;
 		Vector3 tamanho = box.size;
-		tamanho.z = profundidade;
+		tamanho.z = size.z;
 		box.size = tamanho;
 		enabled = false;
 	}

@@ -131,7 +131,7 @@ public class Transformar : MonoBehaviour
 		// rotation.
 		if (destino[indice].velocidade == 0f)
 		{
-			float num = default(float);
+			float num;
 			if (mover)
 			{
 				if (destino[indice].duracao > 0f)

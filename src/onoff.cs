@@ -20,19 +20,17 @@ public class onoff : MonoBehaviour
 
 	public virtual void OnEnable()
 	{
-		int i = 0;
-		GameObject[] array = objs;
-		for (int length = array.Length; i < length; i++)
+		for (int i = 0; i < objs.Length; i++)
 		{
 			if (childs)
 			{
 				// With childs set, each object and all its children are switched; otherwise only
 				// the object itself is switched.
-				array[i].SetActiveRecursively(ey);
+				objs[i].SetActiveRecursively(ey);
 			}
 			else
 			{
-				array[i].SetActive(ey);
+				objs[i].SetActive(ey);
 			}
 		}
 		enabled = false;
