@@ -14,7 +14,7 @@ public virtual void Awake ()
 
 public virtual void OnEnable ()
 {
-	iTween.CameraFadeFrom(1, 1);
+	iTween.CameraFadeFrom(1, tempo);
 	enabled = false;
 }
 }
