@@ -35,7 +35,7 @@ public class Jogo : MonoBehaviour
     public TocarSom tocaAcerto;
     public TocarSom tocaErro;
     public TocarSom tocaFim;
-    float tempi;
+    float precisao;
     public GameObject especial;
     public TextMesh nota;
     public Jogar botaoFinal;
@@ -223,9 +223,9 @@ public class Jogo : MonoBehaviour
         }
         // Accuracy is correct clicks over all clicks, cut down to a whole percent. For example, 26
         // right in 30 clicks gives 86.
-        tempi = ( acertos / total );
-        tempi*=100;
-        resultado = (int)tempi;
+        precisao = ( acertos / total );
+        precisao*=100;
+        resultado = (int)precisao;
         resulta.text = string.Empty + resultado + " %";
     }
     
@@ -262,25 +262,25 @@ public class Jogo : MonoBehaviour
         ff = (melhor.recorde / 60);
         minutos = Mathf.FloorToInt(ff);
         seconds = (int)(melhor.recorde % 60);
-        string cec = null; 
+        string melhorTempo = null; 
         if(minutos>0)
         {
             if(minutos<10)
-            cec="0";
-            cec+=minutos.ToString();
+            melhorTempo="0";
+            melhorTempo+=minutos.ToString();
         }
         else
-        cec = "00";
-        cec+=":";
+        melhorTempo = "00";
+        melhorTempo+=":";
         if(seconds>=10)
-        cec+=seconds;
+        melhorTempo+=seconds;
         else
-        cec+="0"+seconds;
+        melhorTempo+="0"+seconds;
         ss=milesimos.ToString("00");
         // The last two digits of hundredths show the fraction of a second, for example 12.34 s
         // gives 1234, shown as "34", and 0.05 s gives "05".
-        cec+=":"+ss[ss.Length-2]+ss[ss.Length-1];
-        bestTime.text = cec;
+        melhorTempo+=":"+ss[ss.Length-2]+ss[ss.Length-1];
+        bestTime.text = melhorTempo;
         if(modo==0)
         best.text = estados[melhor.id].nome;
         else

@@ -51,10 +51,10 @@ public void OnGUI () {
    }
   } 
   if (e.type == EventType.KeyDown) {
-   foreach(KeyCode ua in teclas) {
+   foreach(KeyCode tecla in teclas) {
     // ready is cleared on the first match, but the loop keeps going, so several matching keys can
     // each start Fazer.
-    if(e.keyCode == ua || teclaNome == "any") {
+    if(e.keyCode == tecla || teclaNome == "any") {
      ready = false;
  StartCoroutine(Fazer ());
     }

@@ -51,8 +51,8 @@ public void OnGUI () {
    } 
   } else {
    if (e.type == EventType.KeyUp) {
-    foreach(KeyCode ua in teclas) {
-     if(e.keyCode == ua) {
+    foreach(KeyCode tecla in teclas) {
+     if(e.keyCode == tecla) {
       ready = false;
    StartCoroutine(DesativarComponentes ());
      }

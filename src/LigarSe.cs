@@ -30,14 +30,14 @@ public class LigarSe :MonoBehaviour
   // LigarAoManterPressionado there.
   if(execute) {
    // Needs both a parent and a grandparent, or this throws.
-   var ch = transform.parent.parent.gameObject.AddComponent (typeof(LigarComponenteAposTempo))  as LigarComponenteAposTempo;
-   ch.componentes = componentesON;
-   ch.enabled = false;
-       ch.nome = "USANDO REVELA";
-       Component[] tl = transform.parent.parent.gameObject.GetComponents(typeof(LigarAoManterPressionado));
-       foreach(Component ua in tl) {
-        // ch is appended to each existing list.
-        (ua as LigarAoManterPressionado).componentes = new List<Component>((ua as LigarAoManterPressionado).componentes) { ch }.ToArray();
+   var aposTempo = transform.parent.parent.gameObject.AddComponent (typeof(LigarComponenteAposTempo))  as LigarComponenteAposTempo;
+   aposTempo.componentes = componentesON;
+   aposTempo.enabled = false;
+       aposTempo.nome = "USANDO REVELA";
+       Component[] pressionados = transform.parent.parent.gameObject.GetComponents(typeof(LigarAoManterPressionado));
+       foreach(Component manter in pressionados) {
+        // aposTempo is appended to each existing list.
+        (manter as LigarAoManterPressionado).componentes = new List<Component>((manter as LigarAoManterPressionado).componentes) { aposTempo }.ToArray();
        }
    execute = false;
   }
